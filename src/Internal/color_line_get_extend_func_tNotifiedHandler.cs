@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HarfBuzz.Internal {
+	using GLib;
+	using GLib.Internal;
+	using HarfBuzz;
+	using HarfBuzz.Internal;
+
+	public partial class color_line_get_extend_func_tNotifiedHandler {
+		private HarfBuzz.color_line_get_extend_func_t managedCallback;
+		private GCHandle gch;
+
+		public color_line_get_extend_func_t NativeCallback;
+		public GLib.Internal.DestroyNotify DestroyNotify;
+
+		public color_line_get_extend_func_tNotifiedHandler(HarfBuzz.color_line_get_extend_func_t managed)
+		{
+			DestroyNotify = DestroyCallback;
+
+			this.managedCallback = managed;
+			if (managedCallback == null) {
+				NativeCallback = null;
+				DestroyNotify = null;
+				return;
+			}
+
+			gch = GCHandle.Alloc (this);
+
+			NativeCallback = (colorLine, colorLineData, userData) => {
+				var arg0 = new HarfBuzz.color_line_t (HarfBuzz.Internal.color_line_tOwnedHandle.FromUnowned (colorLine));
+				var __result = managedCallback(arg0, colorLineData);
+
+				return __result;
+			};
+		}
+
+		private void DestroyCallback(IntPtr userData)
+		{
+			gch.Free();
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Runtime.InteropServices;
+using HarfBuzz;
+
+namespace HarfBuzz.Internal
+{
+	public class ot_math_glyph_part_t
+	{
+		[DllImport("HarfBuzz", EntryPoint = "hb_gobject_ot_math_glyph_part_get_type")]
+		public static extern nuint GetGType();
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace HarfBuzz.Internal {
+	public class unicode_mirroring_func_tCallHandler
+	{
+		HarfBuzz.unicode_mirroring_func_t managedCallback;
+
+		public unicode_mirroring_func_t NativeCallback;
+		
+		public unicode_mirroring_func_tCallHandler (HarfBuzz.unicode_mirroring_func_t managed)
+		{
+			managedCallback = managed;
+			NativeCallback = (nint ufuncs, codepoint_t unicode, nint userData) => {
+				HarfBuzz.unicode_funcs_t _ufuncsWrapper = new HarfBuzz.unicode_funcs_t (unicode_funcs_tOwnedHandle.FromUnowned (ufuncs));
+				return (uint) managedCallback (_ufuncsWrapper, unicode);
+			};
+		}
+	}
+}

@@ -1,0 +1,78 @@
+/*
+ * Wraps a native variation record held by an owned handle. Value is read and written straight
+ * through the handle. String asks the native side for a sized UTF-8 string array and replaces the
+ * caller's array with the converted strings. Equality and hashing compare handles rather than
+ * field contents.
+ */
+namespace HarfBuzz
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    
+    public sealed class variation_t
+    {
+        public Internal.variation_tOwnedHandle Handle { get; }
+        #nullable enable
+        public variation_t(Internal.variation_tOwnedHandle handle)
+        {
+            Handle = handle;
+        }
+        public variation_t() : this(Internal.variation_tOwnedHandle.Create())
+        {
+        }
+        /// <summary>
+        /// Each get and set goes to the native record through the handle; nothing is cached on the
+        /// managed side.
+        /// </summary>
+        public float Value
+        {
+            get
+            {
+                return Handle.GetValue();
+            }
+            set
+            {
+                Handle.SetValue(value);
+            }
+        }
+        
+        /// <summary>
+        /// Records the library version that introduced this call.
+        /// </summary>
+        [VersionAttribute("1.4.2")]
+        public void String(ref global::System.String[] buf)
+        {
+            GLib.Internal.Utf8StringArraySizedUnownedHandle buf_native;
+            uint size;
+            Internal.variation_t.String(Handle, out buf_native, out size);
+            // The ref array is replaced, not filled in place, and a null conversion result throws
+            // NullReferenceException.
+            buf = ((GLib.Internal.Utf8StringArraySizedHandle)buf_native).ConvertToStringArray() ?? throw new NullReferenceException("Unexpected null value");
+            ((GLib.Internal.Utf8StringArraySizedHandle)buf_native).Size = (int)size;
+        }
+        
+        public bool Equals(variation_t? other)
+        {
+            if (other is null)
+                return false;
+    
+            if (ReferenceEquals(this, other))
+                return true;
+    
+            return Handle.Equals(other.Handle);
+        }
+    
+        public override bool Equals(object? obj)
+        {
+            if (!ReferenceEquals(this, obj) && !(obj is variation_t other && Equals(other)))
+                return false;
+    
+            return true;
+        }
+    
+        public override int GetHashCode()
+        {
+            return Handle.GetHashCode();
+        }
+    }
+}
