@@ -79,16 +79,15 @@ namespace HarfBuzz
 		}
 
 		/// <summary>
-		/// Calls the native String with this handle, which returns a sized UTF-8 array. It then
-		/// converts that array to a string array. A null result raises NullReferenceException
-		/// instead of yielding null.
+		/// Has the native String write the feature's text into a caller-allocated, NUL-terminated
+		/// buffer and returns an array holding that text.
 		/// </summary>
 		[Version ("0.9.5")]
 		public void String (out string[] buf)
 		{
-			Internal.feature_t.String (Handle, out GLib.Internal.Utf8StringArraySizedOwnedHandle buf_ptr, out uint size);
-			buf = ((GLib.Internal.Utf8StringArraySizedHandle) buf_ptr).ConvertToStringArray () ?? throw new NullReferenceException ("Unexpected null value");
-			((GLib.Internal.Utf8StringArraySizedHandle) buf_ptr).Size = (int) size;
+			var buf_ptr = new byte[128];
+			Internal.feature_t.String (Handle, buf_ptr, (uint) buf_ptr.Length);
+			buf = new[] { System.Text.Encoding.UTF8.GetString (buf_ptr, 0, Array.IndexOf (buf_ptr, (byte) 0)) };
 		}
 
 		nint BoxedRecord.GetHandle ()

@@ -1,7 +1,7 @@
 /*
  * Wraps a native variation record held by an owned handle. Value is read and written straight
- * through the handle. String asks the native side for a sized UTF-8 string array and replaces the
- * caller's array with the converted strings. Equality and hashing compare handles rather than
+ * through the handle. String has the native side write the variation's text and replaces the
+ * caller's array with one holding it. Equality and hashing compare handles rather than
  * field contents.
  */
 namespace HarfBuzz
@@ -42,13 +42,11 @@ namespace HarfBuzz
         [VersionAttribute("1.4.2")]
         public void String(ref global::System.String[] buf)
         {
-            GLib.Internal.Utf8StringArraySizedUnownedHandle buf_native;
-            uint size;
-            Internal.variation_t.String(Handle, out buf_native, out size);
-            // The ref array is replaced, not filled in place, and a null conversion result throws
-            // NullReferenceException.
-            buf = ((GLib.Internal.Utf8StringArraySizedHandle)buf_native).ConvertToStringArray() ?? throw new NullReferenceException("Unexpected null value");
-            ((GLib.Internal.Utf8StringArraySizedHandle)buf_native).Size = (int)size;
+            var buf_native = new byte[128];
+            Internal.variation_t.String(Handle, buf_native, (uint)buf_native.Length);
+            // The native call fills a caller-allocated, NUL-terminated buffer; the ref array is
+            // replaced with one holding its text.
+            buf = new[] { System.Text.Encoding.UTF8.GetString(buf_native, 0, Array.IndexOf(buf_native, (byte)0)) };
         }
         
         public bool Equals(variation_t? other)

@@ -15,8 +15,8 @@ namespace HarfBuzz.Internal {
 	public partial struct aat_layout_feature_selector_info_tData {
 
 		public uint NameId;
-		public HarfBuzz.Internal.aat_layout_feature_selector_t Enable;
-		public HarfBuzz.Internal.aat_layout_feature_selector_t Disable;
+		public HarfBuzz.aat_layout_feature_selector_t Enable;
+		public HarfBuzz.aat_layout_feature_selector_t Disable;
 		public uint Reserved;
 	}
 	/// <summary>
@@ -29,7 +29,7 @@ namespace HarfBuzz.Internal {
 	/// the line's total stop count, so a caller can page through the stops by advancing start.
 	/// </summary>
 	public delegate uint color_line_get_color_stops_func_t (nint colorLine, nint colorLineData, uint start, out uint count, nint colorStops, nint userData);
-	public delegate HarfBuzz.Internal.paint_extend_t color_line_get_extend_func_t (nint colorLine, nint colorLineData, nint userData);
+	public delegate HarfBuzz.paint_extend_t color_line_get_extend_func_t (nint colorLine, nint colorLineData, nint userData);
 	public partial struct color_line_tData {
 
 		/// <summary>
@@ -120,8 +120,8 @@ namespace HarfBuzz.Internal {
 	/// Sends the glyph's outline through drawFuncs into drawData. The or_fail variant returns an
 	/// int so the engine can tell whether anything was drawn.
 	/// </summary>
-	public delegate void font_draw_glyph_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
-	public delegate int font_draw_glyph_or_fail_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
+	public delegate void font_draw_glyph_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
+	public delegate int font_draw_glyph_or_fail_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
 	public partial struct font_extents_tData {
 
 		/// <summary>
@@ -142,49 +142,49 @@ namespace HarfBuzz.Internal {
 		public int Reserved1;
 	}
 	public delegate int font_get_font_extents_func_t (nint font, nint fontData, nint extents, nint userData);
-	public delegate int font_get_glyph_advance_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint userData);
+	public delegate int font_get_glyph_advance_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint userData);
 	/// <summary>
 	/// This batch form reaches count glyph IDs from firstGlyph by glyphStride and writes advances
 	/// from firstAdvance by advanceStride. A stride of 20, the size of glyph_info_tData, walks the
 	/// Codepoint field of consecutive infos.
 	/// </summary>
-	public delegate void font_get_glyph_advances_func_t (nint font, nint fontData, uint count, ref HarfBuzz.Internal.codepoint_t firstGlyph, uint glyphStride, out HarfBuzz.Internal.position_t firstAdvance, uint advanceStride, nint userData);
-	public delegate int font_get_glyph_contour_point_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, uint pointIndex, out HarfBuzz.Internal.position_t x, out HarfBuzz.Internal.position_t y, nint userData);
-	public delegate int font_get_glyph_extents_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint extents, nint userData);
+	public delegate void font_get_glyph_advances_func_t (nint font, nint fontData, uint count, ref HarfBuzz.codepoint_t firstGlyph, uint glyphStride, out HarfBuzz.position_t firstAdvance, uint advanceStride, nint userData);
+	public delegate int font_get_glyph_contour_point_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, uint pointIndex, out HarfBuzz.position_t x, out HarfBuzz.position_t y, nint userData);
+	public delegate int font_get_glyph_extents_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint extents, nint userData);
 	/// <summary>
 	/// SizeParamIndex 3 makes the len argument the element count of name.
 	/// </summary>
-	public delegate int font_get_glyph_from_name_func_t (nint font, nint fontData, [global::System.Runtime.InteropServices.MarshalAs (global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex=3)] string[] name, int len, out HarfBuzz.Internal.codepoint_t glyph, nint userData);
+	public delegate int font_get_glyph_from_name_func_t (nint font, nint fontData, [global::System.Runtime.InteropServices.MarshalAs (global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex=3)] string[] name, int len, out HarfBuzz.codepoint_t glyph, nint userData);
 	/// <summary>
 	/// Maps a code point plus a variation selector to a glyph; a selector of zero asks for the
 	/// nominal glyph.
 	/// </summary>
-	public delegate int font_get_glyph_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t unicode, HarfBuzz.Internal.codepoint_t variationSelector, out HarfBuzz.Internal.codepoint_t glyph, nint userData);
-	public delegate int font_get_glyph_kerning_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t firstGlyph, HarfBuzz.Internal.codepoint_t secondGlyph, nint userData);
+	public delegate int font_get_glyph_func_t (nint font, nint fontData, HarfBuzz.codepoint_t unicode, HarfBuzz.codepoint_t variationSelector, out HarfBuzz.codepoint_t glyph, nint userData);
+	public delegate int font_get_glyph_kerning_func_t (nint font, nint fontData, HarfBuzz.codepoint_t firstGlyph, HarfBuzz.codepoint_t secondGlyph, nint userData);
 	/// <summary>
 	/// SizeParamIndex 4 ties the length of name to the size argument.
 	/// </summary>
-	public delegate int font_get_glyph_name_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, [global::System.Runtime.InteropServices.MarshalAs (global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex=4)] string[] name, out uint size, nint userData);
-	public delegate int font_get_glyph_origin_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, out HarfBuzz.Internal.position_t x, out HarfBuzz.Internal.position_t y, nint userData);
+	public delegate int font_get_glyph_name_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, [global::System.Runtime.InteropServices.MarshalAs (global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex=4)] string[] name, out uint size, nint userData);
+	public delegate int font_get_glyph_origin_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, out HarfBuzz.position_t x, out HarfBuzz.position_t y, nint userData);
 	/// <summary>
 	/// Works like the advances batch, with separate strides so X and Y can go to different arrays
 	/// or to interleaved fields.
 	/// </summary>
-	public delegate int font_get_glyph_origins_func_t (nint font, nint fontData, uint count, ref HarfBuzz.Internal.codepoint_t firstGlyph, uint glyphStride, out HarfBuzz.Internal.position_t firstX, uint xStride, out HarfBuzz.Internal.position_t firstY, uint yStride, nint userData);
-	public delegate void font_get_glyph_shape_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
-	public delegate int font_get_nominal_glyph_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t unicode, out HarfBuzz.Internal.codepoint_t glyph, nint userData);
+	public delegate int font_get_glyph_origins_func_t (nint font, nint fontData, uint count, ref HarfBuzz.codepoint_t firstGlyph, uint glyphStride, out HarfBuzz.position_t firstX, uint xStride, out HarfBuzz.position_t firstY, uint yStride, nint userData);
+	public delegate void font_get_glyph_shape_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint drawFuncs, nint drawData, nint userData);
+	public delegate int font_get_nominal_glyph_func_t (nint font, nint fontData, HarfBuzz.codepoint_t unicode, out HarfBuzz.codepoint_t glyph, nint userData);
 	/// <summary>
 	/// Returns how many code points were mapped before the first one the font lacks. A result
 	/// smaller than count marks where mapping stopped.
 	/// </summary>
-	public delegate uint font_get_nominal_glyphs_func_t (nint font, nint fontData, uint count, ref HarfBuzz.Internal.codepoint_t firstUnicode, uint unicodeStride, out HarfBuzz.Internal.codepoint_t firstGlyph, uint glyphStride, nint userData);
-	public delegate int font_get_variation_glyph_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t unicode, HarfBuzz.Internal.codepoint_t variationSelector, out HarfBuzz.Internal.codepoint_t glyph, nint userData);
+	public delegate uint font_get_nominal_glyphs_func_t (nint font, nint fontData, uint count, ref HarfBuzz.codepoint_t firstUnicode, uint unicodeStride, out HarfBuzz.codepoint_t firstGlyph, uint glyphStride, nint userData);
+	public delegate int font_get_variation_glyph_func_t (nint font, nint fontData, HarfBuzz.codepoint_t unicode, HarfBuzz.codepoint_t variationSelector, out HarfBuzz.codepoint_t glyph, nint userData);
 	/// <summary>
 	/// Paints through paintFuncs using the palette at paletteIndex. foreground colors the layers
 	/// that ask for the text color.
 	/// </summary>
-	public delegate int font_paint_glyph_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint paintFuncs, nint paintData, uint paletteIndex, HarfBuzz.Internal.color_t foreground, nint userData);
-	public delegate int font_paint_glyph_or_fail_func_t (nint font, nint fontData, HarfBuzz.Internal.codepoint_t glyph, nint paintFuncs, nint paintData, uint paletteIndex, HarfBuzz.Internal.color_t foreground, nint userData);
+	public delegate int font_paint_glyph_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint paintFuncs, nint paintData, uint paletteIndex, HarfBuzz.color_t foreground, nint userData);
+	public delegate int font_paint_glyph_or_fail_func_t (nint font, nint fontData, HarfBuzz.codepoint_t glyph, nint paintFuncs, nint paintData, uint paletteIndex, HarfBuzz.color_t foreground, nint userData);
 	public delegate uint get_table_tags_func_t (nint face, uint startOffset, out uint tableCount, out uint[] tableTags, nint userData);
 	public partial struct glyph_extents_tData {
 
@@ -241,7 +241,7 @@ namespace HarfBuzz.Internal {
 		public int StartConnectorLength;
 		public int EndConnectorLength;
 		public int FullAdvance;
-		public HarfBuzz.Internal.ot_math_glyph_part_flags_t Flags;
+		public HarfBuzz.ot_math_glyph_part_flags_t Flags;
 	}
 	public partial struct ot_math_glyph_variant_tData {
 
@@ -267,7 +267,7 @@ namespace HarfBuzz.Internal {
 		public uint AxisIndex;
 		public uint Tag;
 		public uint NameId;
-		public HarfBuzz.Internal.ot_var_axis_flags_t Flags;
+		public HarfBuzz.ot_var_axis_flags_t Flags;
 		public float MinValue;
 		public float DefaultValue;
 		public float MaxValue;
@@ -285,22 +285,22 @@ namespace HarfBuzz.Internal {
 	/// The paint callbacks act as a stack: every push of a clip, transform or group must be matched
 	/// by its pop, and fills apply inside the current clip and transform.
 	/// </summary>
-	public delegate void paint_color_func_t (nint funcs, nint paintData, HarfBuzz.Internal.bool_t isForeground, HarfBuzz.Internal.color_t color, nint userData);
-	public delegate int paint_color_glyph_func_t (nint funcs, nint paintData, HarfBuzz.Internal.codepoint_t glyph, nint font, nint userData);
+	public delegate void paint_color_func_t (nint funcs, nint paintData, HarfBuzz.bool_t isForeground, HarfBuzz.color_t color, nint userData);
+	public delegate int paint_color_glyph_func_t (nint funcs, nint paintData, HarfBuzz.codepoint_t glyph, nint font, nint userData);
 	/// <summary>
 	/// A nonzero result means color was set, which overrides that palette entry.
 	/// </summary>
-	public delegate int paint_custom_palette_color_func_t (nint funcs, nint paintData, uint colorIndex, out HarfBuzz.Internal.color_t color, nint userData);
+	public delegate int paint_custom_palette_color_func_t (nint funcs, nint paintData, uint colorIndex, out HarfBuzz.color_t color, nint userData);
 	/// <summary>
 	/// The format tag names the encoding of the image bytes, and extents points to a
 	/// glyph_extents_tData that places the image.
 	/// </summary>
-	public delegate int paint_image_func_t (nint funcs, nint paintData, nint image, uint width, uint height, HarfBuzz.Internal.tag_t format, float slant, nint extents, nint userData);
+	public delegate int paint_image_func_t (nint funcs, nint paintData, nint image, uint width, uint height, HarfBuzz.tag_t format, float slant, nint extents, nint userData);
 	public delegate void paint_linear_gradient_func_t (nint funcs, nint paintData, nint colorLine, float x0, float y0, float x1, float y1, float x2, float y2, nint userData);
 	public delegate void paint_pop_clip_func_t (nint funcs, nint paintData, nint userData);
-	public delegate void paint_pop_group_func_t (nint funcs, nint paintData, HarfBuzz.Internal.paint_composite_mode_t mode, nint userData);
+	public delegate void paint_pop_group_func_t (nint funcs, nint paintData, HarfBuzz.paint_composite_mode_t mode, nint userData);
 	public delegate void paint_pop_transform_func_t (nint funcs, nint paintData, nint userData);
-	public delegate void paint_push_clip_glyph_func_t (nint funcs, nint paintData, HarfBuzz.Internal.codepoint_t glyph, nint font, nint userData);
+	public delegate void paint_push_clip_glyph_func_t (nint funcs, nint paintData, HarfBuzz.codepoint_t glyph, nint font, nint userData);
 	public delegate void paint_push_clip_rectangle_func_t (nint funcs, nint paintData, float xmin, float ymin, float xmax, float ymax, nint userData);
 	public delegate void paint_push_group_func_t (nint funcs, nint paintData, nint userData);
 	/// <summary>
@@ -310,31 +310,31 @@ namespace HarfBuzz.Internal {
 	public delegate void paint_push_transform_func_t (nint funcs, nint paintData, float xx, float yx, float xy, float yy, float dx, float dy, nint userData);
 	public delegate void paint_radial_gradient_func_t (nint funcs, nint paintData, nint colorLine, float x0, float y0, float r0, float x1, float y1, float r1, nint userData);
 	public delegate void paint_sweep_gradient_func_t (nint funcs, nint paintData, nint colorLine, float x0, float y0, float startAngle, float endAngle, nint userData);
-	public delegate nint reference_table_func_t (nint face, HarfBuzz.Internal.tag_t tag, nint userData);
+	public delegate nint reference_table_func_t (nint face, HarfBuzz.tag_t tag, nint userData);
 	public partial struct segment_properties_tData {
 
-		public HarfBuzz.Internal.direction_t Direction;
-		public HarfBuzz.Internal.script_t Script;
+		public HarfBuzz.direction_t Direction;
+		public HarfBuzz.script_t Script;
 		public HarfBuzz.Internal.language_tData Language;
 		public nint Reserved1;
 		public nint Reserved2;
 	}
-	public delegate HarfBuzz.Internal.unicode_combining_class_t unicode_combining_class_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t unicode, nint userData);
+	public delegate HarfBuzz.unicode_combining_class_t unicode_combining_class_func_t (nint ufuncs, HarfBuzz.codepoint_t unicode, nint userData);
 	/// <summary>
 	/// Returns nonzero and writes ab when a and b compose into one code point; for example, U+0041
 	/// and U+0301 give U+00C1.
 	/// </summary>
-	public delegate int unicode_compose_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t a, HarfBuzz.Internal.codepoint_t b, out HarfBuzz.Internal.codepoint_t ab, nint userData);
+	public delegate int unicode_compose_func_t (nint ufuncs, HarfBuzz.codepoint_t a, HarfBuzz.codepoint_t b, out HarfBuzz.codepoint_t ab, nint userData);
 	/// <summary>
 	/// decomposed is the first slot of a caller buffer. The result is how many code points were
 	/// written, and zero means u has no compatibility decomposition.
 	/// </summary>
-	public delegate uint unicode_decompose_compatibility_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t u, ref HarfBuzz.Internal.codepoint_t decomposed, nint userData);
-	public delegate int unicode_decompose_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t ab, out HarfBuzz.Internal.codepoint_t a, out HarfBuzz.Internal.codepoint_t b, nint userData);
-	public delegate uint unicode_eastasian_width_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t unicode, nint userData);
-	public delegate HarfBuzz.Internal.unicode_general_category_t unicode_general_category_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t unicode, nint userData);
-	public delegate uint unicode_mirroring_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t unicode, nint userData);
-	public delegate HarfBuzz.Internal.script_t unicode_script_func_t (nint ufuncs, HarfBuzz.Internal.codepoint_t unicode, nint userData);
+	public delegate uint unicode_decompose_compatibility_func_t (nint ufuncs, HarfBuzz.codepoint_t u, ref HarfBuzz.codepoint_t decomposed, nint userData);
+	public delegate int unicode_decompose_func_t (nint ufuncs, HarfBuzz.codepoint_t ab, out HarfBuzz.codepoint_t a, out HarfBuzz.codepoint_t b, nint userData);
+	public delegate uint unicode_eastasian_width_func_t (nint ufuncs, HarfBuzz.codepoint_t unicode, nint userData);
+	public delegate HarfBuzz.unicode_general_category_t unicode_general_category_func_t (nint ufuncs, HarfBuzz.codepoint_t unicode, nint userData);
+	public delegate uint unicode_mirroring_func_t (nint ufuncs, HarfBuzz.codepoint_t unicode, nint userData);
+	public delegate HarfBuzz.script_t unicode_script_func_t (nint ufuncs, HarfBuzz.codepoint_t unicode, nint userData);
 	public partial struct user_data_key_tData {
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace HarfBuzz.Internal {
 	{
 		[DllImport("HarfBuzz", EntryPoint = "hb_variation_to_string")]
 		[Version("1.4.2")]
-		public static extern void String (variation_tHandle variation, out GLib.Internal.Utf8StringArraySizedUnownedHandle buf, out uint size);
+		public static extern void String (variation_tHandle variation, [Out] byte[] buf, uint size);
 	}
 
 	public abstract class variation_tHandle : SafeHandle

@@ -1,0 +1,147 @@
+// Stand-in for the GLib/GObject binding (GLib part), written over the native glib/gobject
+// libraries (libglib-2.0.so.0) via P/Invoke. Only the members that src/ calls are provided.
+using System.Runtime.InteropServices;
+
+namespace GLib
+{
+	/// <summary>A boxed record wrapper that exposes its native pointer.</summary>
+	public interface BoxedRecord
+	{
+		IntPtr GetHandle ();
+	}
+
+	public static class UnhandledException
+	{
+		/// <summary>
+		/// Reports an exception thrown inside a callback invoked by native code. Callers rethrow
+		/// afterwards, so this only writes the report to standard error.
+		/// </summary>
+		public static void Raise (Exception exception)
+		{
+			Console.Error.WriteLine ("Unhandled exception in a native callback: " + exception);
+		}
+	}
+
+	public static class Functions
+	{
+		/// <summary>g_memdup2: a g_malloc'ed copy of byteSize bytes at mem (NULL if mem is NULL).</summary>
+		public static IntPtr Memdup2 (IntPtr mem, nuint byteSize) => g_memdup2 (mem, byteSize);
+
+		/// <summary>g_malloc: allocates nBytes (NULL for 0); aborts on failure.</summary>
+		public static IntPtr Malloc (nuint nBytes) => g_malloc (nBytes);
+
+		/// <summary>g_malloc_n: allocates nStructs * structSize bytes with overflow checking.</summary>
+		public static IntPtr MallocN (nuint nStructs, nuint structSize) => g_malloc_n (nStructs, structSize);
+
+		/// <summary>g_free: frees memory from the g_malloc family; NULL is ignored.</summary>
+		public static void Free (IntPtr mem) => g_free (mem);
+
+		[DllImport (Internal.Library.Name)]
+		private static extern IntPtr g_memdup2 (IntPtr mem, nuint byteSize);
+
+		[DllImport (Internal.Library.Name)]
+		private static extern IntPtr g_malloc (nuint nBytes);
+
+		[DllImport (Internal.Library.Name)]
+		private static extern IntPtr g_malloc_n (nuint nStructs, nuint structSize);
+
+		[DllImport (Internal.Library.Name)]
+		internal static extern void g_free (IntPtr mem);
+
+		[DllImport (Internal.Library.Name)]
+		internal static extern void g_strfreev (IntPtr strArray);
+	}
+
+	public static class AbiStructExtension
+	{
+	}
+}
+
+namespace GLib.Internal
+{
+	internal static class Library
+	{
+		internal const string Name = "libglib-2.0.so.0";
+	}
+
+	/// <summary>GDestroyNotify: void (*) (gpointer data).</summary>
+	[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+	public delegate void DestroyNotify (IntPtr data);
+
+	/// <summary>
+	/// A borrowed (transfer none), never NULL UTF-8 string: the handle is never freed.
+	/// </summary>
+	public class NonNullableUtf8StringHandle : SafeHandle
+	{
+		public NonNullableUtf8StringHandle () : base (IntPtr.Zero, false) { }
+
+		public override bool IsInvalid => handle == IntPtr.Zero;
+
+		public string ConvertToString ()
+		{
+			if (IsInvalid)
+				throw new NullReferenceException ("Unexpected NULL string");
+			return Marshal.PtrToStringUTF8 (handle)!;
+		}
+
+		protected override bool ReleaseHandle () => true;
+	}
+
+	/// <summary>
+	/// An array of UTF-8 string pointers (char **). Size is the element count; while it is -1 the
+	/// array is read (and, if owned, freed) as NULL-terminated.
+	/// </summary>
+	public abstract class Utf8StringArraySizedHandle : SafeHandle
+	{
+		protected Utf8StringArraySizedHandle (bool ownsHandle) : base (IntPtr.Zero, ownsHandle) { }
+
+		public int Size { get; set; } = -1;
+
+		public override bool IsInvalid => handle == IntPtr.Zero;
+
+		/// <summary>Copies the strings into managed memory; null for a NULL array.</summary>
+		public string[]? ConvertToStringArray ()
+		{
+			if (IsInvalid)
+				return null;
+			int count = Size;
+			if (count < 0) {
+				count = 0;
+				while (Marshal.ReadIntPtr (handle, count * IntPtr.Size) != IntPtr.Zero)
+					count++;
+			}
+			var result = new string[count];
+			for (int i = 0; i < count; i++) {
+				IntPtr item = Marshal.ReadIntPtr (handle, i * IntPtr.Size);
+				result[i] = Marshal.PtrToStringUTF8 (item) ?? throw new NullReferenceException ($"Unexpected NULL string at index {i}");
+			}
+			return result;
+		}
+	}
+
+	/// <summary>Transfer full: the strings and the array are freed with g_free on release.</summary>
+	public sealed class Utf8StringArraySizedOwnedHandle : Utf8StringArraySizedHandle
+	{
+		public Utf8StringArraySizedOwnedHandle () : base (true) { }
+
+		protected override bool ReleaseHandle ()
+		{
+			if (Size < 0) {
+				Functions.g_strfreev (handle);
+				return true;
+			}
+			for (int i = 0; i < Size; i++)
+				Functions.g_free (Marshal.ReadIntPtr (handle, i * IntPtr.Size));
+			Functions.g_free (handle);
+			return true;
+		}
+	}
+
+	/// <summary>Transfer none: the native side keeps the array; it is never freed here.</summary>
+	public sealed class Utf8StringArraySizedUnownedHandle : Utf8StringArraySizedHandle
+	{
+		public Utf8StringArraySizedUnownedHandle () : base (false) { }
+
+		protected override bool ReleaseHandle () => true;
+	}
+}
