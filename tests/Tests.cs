@@ -1,0 +1,168 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using HarfBuzz;
+using HarfBuzz.Internal;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Setup
+{
+    public static readonly List<string> Resolved = new();
+
+    // Runs before any test: the custom resolver is stored ahead of Initialize, so it must win.
+    [ModuleInitializer]
+    public static void Init()
+    {
+        Module.SetCustomDllImportResolver((name, assembly, path) => {
+            lock (Resolved) Resolved.Add(name);
+            return ImportResolver.Resolve(name, assembly, path);
+        });
+        Module.Initialize();
+    }
+}
+
+static class Native
+{
+    const string Lib = "libharfbuzz.so.0";
+    [DllImport(Lib)] public static extern int hb_feature_from_string(string str, int len, feature_tHandle feature);
+    [DllImport(Lib)] public static extern int hb_variation_from_string(string str, int len, variation_tHandle variation);
+    [DllImport(Lib)] public static extern IntPtr hb_blob_create_from_file(string path);
+    [DllImport(Lib)] public static extern IntPtr hb_face_create(blob_tHandle blob, uint index);
+    [DllImport(Lib)] public static extern uint hb_face_get_upem(IntPtr face);
+    [DllImport(Lib)] public static extern IntPtr hb_font_create(face_tHandle face);
+    [DllImport(Lib)] public static extern IntPtr hb_font_create_sub_font(font_tHandle parent);
+    [DllImport(Lib)] public static extern int hb_font_get_nominal_glyph(font_tHandle font, uint unicode, out uint glyph);
+    [DllImport(Lib)] public static extern int hb_font_get_glyph_extents(font_tHandle font, uint glyph, glyph_extents_tHandle extents);
+    [DllImport(Lib)] public static extern int hb_font_get_glyph_h_advance(font_tHandle font, uint glyph);
+    [DllImport(Lib)] public static extern IntPtr hb_font_funcs_create();
+    [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_h_advance_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_advance_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
+    [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_extents_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_extents_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
+    [DllImport(Lib)] public static extern void hb_font_set_funcs(font_tHandle font, font_funcs_tHandle klass, IntPtr fontData, IntPtr destroy);
+}
+
+public class Fixture
+{
+    public const string FontPath = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+
+    public static font_t OpenFont(out face_t face)
+    {
+        using var blob = new blob_t(new blob_tOwnedHandle(Native.hb_blob_create_from_file(FontPath)));
+        face = new face_t(new face_tOwnedHandle(Native.hb_face_create(blob.Handle, 0)));
+        return new font_t(new font_tOwnedHandle(Native.hb_font_create(face.Handle)));
+    }
+}
+
+public class ModuleTests
+{
+    [Fact]
+    public void CustomResolverSetFirstWinsAndLaterOnesAreRefused()
+    {
+        Assert.NotEqual(0u, (nuint) feature_t.GetGType());
+        lock (Setup.Resolved) Assert.Contains("HarfBuzz", Setup.Resolved);
+        Assert.Throws<Exception>(() => Module.SetCustomDllImportResolver((n, a, p) => IntPtr.Zero));
+    }
+
+    [Fact]
+    public void ResolverLeavesOtherLibrariesToTheRuntime()
+    {
+        Assert.Equal(IntPtr.Zero, ImportResolver.Resolve("other", typeof(Module).Assembly, null));
+    }
+}
+
+public class RecordTests
+{
+    [Fact]
+    public void FeatureFieldsAndTextComeFromTheNativeRecord()
+    {
+        var feature = new feature_t();
+        Assert.Equal(1, Native.hb_feature_from_string("-kern", -1, feature.Handle));
+        Assert.Equal(0u, feature.Value);
+        feature.Start = 2;
+        feature.End = 5;
+        feature.String(out var text);
+        Assert.Equal(new[] { "-kern[2:5]" }, text);
+    }
+
+    [Fact]
+    public void VariationTextComesFromTheNativeRecord()
+    {
+        var variation = new variation_t();
+        Native.hb_variation_from_string("wght=700", -1, variation.Handle);
+        Assert.Equal(700f, variation.Value);
+        string[] text = [];
+        variation.String(ref text);
+        Assert.Equal(new[] { "wght=700" }, text);
+    }
+
+    [Fact]
+    public void LanguageReadsTheDefaultLanguage()
+    {
+        Assert.False(string.IsNullOrEmpty(new language_t().String()));
+    }
+
+    [Fact]
+    public void UnownedStructRecordsAreCopiedAndOwnedOnesAdopted()
+    {
+        var info = new glyph_info_t { };
+        info.Cluster = 7;
+        var copy = (glyph_info_t) CreateFrom<glyph_info_t>(info.Handle.DangerousGetHandle(), false);
+        info.Cluster = 9;
+        Assert.Equal(7u, copy.Cluster);
+        Assert.NotEqual(info, copy);
+
+        var props = new segment_properties_t { Direction = direction_t.rtl, Script = script_t.arabic };
+        Assert.Equal(direction_t.rtl, props.Direction);
+        Assert.Equal(script_t.arabic, props.Script);
+    }
+
+    [Fact]
+    public void UnownedRefCountedRecordsAreReferenced()
+    {
+        using var font = Fixture.OpenFont(out var face);
+        var other = (face_t) CreateFrom<face_t>(face.Handle.DangerousGetHandle(), false);
+        Assert.Equal(face, other);
+        face.Dispose();
+        Assert.Equal(2048u, Native.hb_face_get_upem(other.Handle.DangerousGetHandle()));
+        other.Dispose();
+    }
+
+    static object CreateFrom<T>(IntPtr handle, bool owns) where T : GObject.InstanceFactory => T.Create(handle, owns);
+}
+
+public class FontTests
+{
+    [Fact]
+    public void GlyphExtentsAreReadFromTheNativeFont()
+    {
+        using var font = Fixture.OpenFont(out var face);
+        Assert.Equal(1, Native.hb_font_get_nominal_glyph(font.Handle, 'A', out var glyph));
+        var extents = new glyph_extents_t();
+        Assert.Equal(1, Native.hb_font_get_glyph_extents(font.Handle, glyph, extents.Handle));
+        Assert.True(extents.Handle.GetWidth() > 0);
+        Assert.True(extents.Handle.GetHeight() < 0);
+    }
+
+    [Fact]
+    public void NativeCodeCallsManagedFontFunctions()
+    {
+        using var font = Fixture.OpenFont(out var face);
+        Native.hb_font_get_nominal_glyph(font.Handle, 'A', out var glyph);
+        using var funcs = new font_funcs_t(new font_funcs_tOwnedHandle(Native.hb_font_funcs_create()));
+        var advance = new font_get_glyph_advance_func_tNotifiedHandler((f, data, g) => 1000 + (int) (uint) g);
+        var extentsCall = new font_get_glyph_extents_func_tForeverHandler((font_t f, IntPtr data, codepoint_t g, out glyph_extents_t e) => {
+            e = new glyph_extents_t();
+            e.Handle.SetWidth(42);
+            return 1;
+        });
+        Native.hb_font_funcs_set_glyph_h_advance_func(funcs.Handle, advance.NativeCallback, IntPtr.Zero, advance.DestroyNotify);
+        Native.hb_font_funcs_set_glyph_extents_func(funcs.Handle, extentsCall.NativeCallback, IntPtr.Zero, null);
+        using var sub = new font_t(new font_tOwnedHandle(Native.hb_font_create_sub_font(font.Handle)));
+        Native.hb_font_set_funcs(sub.Handle, funcs.Handle, IntPtr.Zero, IntPtr.Zero);
+
+        Assert.Equal(1000 + (int) glyph, Native.hb_font_get_glyph_h_advance(sub.Handle, glyph));
+        var extents = new glyph_extents_t();
+        Assert.Equal(1, Native.hb_font_get_glyph_extents(sub.Handle, glyph, extents.Handle));
+        Assert.Equal(42, extents.Handle.GetWidth());
+    }
+}
