@@ -11,7 +11,7 @@ using HarfBuzz.Internal;
 namespace HarfBuzz
 {
 
-	public sealed class aat_layout_feature_selector_info_t
+	public sealed partial class aat_layout_feature_selector_info_t
 	{
 
 		public aat_layout_feature_selector_info_tOwnedHandle Handle { get; }

@@ -12,7 +12,7 @@ using HarfBuzz.Internal;
 namespace HarfBuzz
 {
 
-	public sealed class blob_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<blob_t>, IDisposable
+	public sealed partial class blob_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<blob_t>, IDisposable
 	{
 
 		public blob_tOwnedHandle Handle { get; }

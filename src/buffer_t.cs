@@ -14,7 +14,7 @@ namespace HarfBuzz
 	/// <summary>
 	/// The main structure representing the text buffer.
 	/// </summary>
-	public sealed class buffer_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<buffer_t>, IDisposable
+	public sealed partial class buffer_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<buffer_t>, IDisposable
 	{
 
 		public buffer_tOwnedHandle Handle { get; }

@@ -12,7 +12,7 @@ using HarfBuzz.Internal;
 namespace HarfBuzz
 {
 
-	public sealed class color_line_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<color_line_t>, IDisposable
+	public sealed partial class color_line_t : BoxedRecord, GTypeProvider, InstanceFactory, IEquatable<color_line_t>, IDisposable
 	{
 
 		public color_line_tOwnedHandle Handle { get; }

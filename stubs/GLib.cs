@@ -46,12 +46,13 @@ namespace GLib
 		private static extern IntPtr g_malloc_n (nuint nStructs, nuint structSize);
 
 		[DllImport (Internal.Library.Name)]
-		internal static extern void g_free (IntPtr mem);
-
-		[DllImport (Internal.Library.Name)]
-		internal static extern void g_strfreev (IntPtr strArray);
+		private static extern void g_free (IntPtr mem);
 	}
 
+	/// <summary>
+	/// src/ only imports this class (using static GLib.AbiStructExtension;) and calls none of its
+	/// members, so it has none.
+	/// </summary>
 	public static class AbiStructExtension
 	{
 	}
@@ -83,64 +84,6 @@ namespace GLib.Internal
 				throw new NullReferenceException ("Unexpected NULL string");
 			return Marshal.PtrToStringUTF8 (handle)!;
 		}
-
-		protected override bool ReleaseHandle () => true;
-	}
-
-	/// <summary>
-	/// An array of UTF-8 string pointers (char **). Size is the element count; while it is -1 the
-	/// array is read (and, if owned, freed) as NULL-terminated.
-	/// </summary>
-	public abstract class Utf8StringArraySizedHandle : SafeHandle
-	{
-		protected Utf8StringArraySizedHandle (bool ownsHandle) : base (IntPtr.Zero, ownsHandle) { }
-
-		public int Size { get; set; } = -1;
-
-		public override bool IsInvalid => handle == IntPtr.Zero;
-
-		/// <summary>Copies the strings into managed memory; null for a NULL array.</summary>
-		public string[]? ConvertToStringArray ()
-		{
-			if (IsInvalid)
-				return null;
-			int count = Size;
-			if (count < 0) {
-				count = 0;
-				while (Marshal.ReadIntPtr (handle, count * IntPtr.Size) != IntPtr.Zero)
-					count++;
-			}
-			var result = new string[count];
-			for (int i = 0; i < count; i++) {
-				IntPtr item = Marshal.ReadIntPtr (handle, i * IntPtr.Size);
-				result[i] = Marshal.PtrToStringUTF8 (item) ?? throw new NullReferenceException ($"Unexpected NULL string at index {i}");
-			}
-			return result;
-		}
-	}
-
-	/// <summary>Transfer full: the strings and the array are freed with g_free on release.</summary>
-	public sealed class Utf8StringArraySizedOwnedHandle : Utf8StringArraySizedHandle
-	{
-		public Utf8StringArraySizedOwnedHandle () : base (true) { }
-
-		protected override bool ReleaseHandle ()
-		{
-			if (Size < 0) {
-				Functions.g_strfreev (handle);
-				return true;
-			}
-			for (int i = 0; i < Size; i++)
-				Functions.g_free (Marshal.ReadIntPtr (handle, i * IntPtr.Size));
-			Functions.g_free (handle);
-			return true;
-		}
-	}
-
-	/// <summary>Transfer none: the native side keeps the array; it is never freed here.</summary>
-	public sealed class Utf8StringArraySizedUnownedHandle : Utf8StringArraySizedHandle
-	{
-		public Utf8StringArraySizedUnownedHandle () : base (false) { }
 
 		protected override bool ReleaseHandle () => true;
 	}

@@ -16,7 +16,7 @@ namespace HarfBuzz.Internal
     ///   A feature name/selector table entry. 
     /// </para>
     /// </summary>
-    public class aat_layout_feature_selector_info_t
+    public partial class aat_layout_feature_selector_info_t
     {
         public aat_layout_feature_selector_info_t() {
         }
@@ -27,7 +27,7 @@ namespace HarfBuzz.Internal
     ///   A feature name/selector table entry. 
     /// </para>
     /// </summary>
-    public abstract class aat_layout_feature_selector_info_tHandle : SafeHandle {
+    public abstract partial class aat_layout_feature_selector_info_tHandle : SafeHandle {
         /// <summary>
         /// A zero pointer means there is no native struct; every field accessor checks this and
         /// IsClosed before touching memory.
@@ -158,7 +158,7 @@ namespace HarfBuzz.Internal
     ///   A feature name/selector table entry. 
     /// </para>
     /// </summary>
-    public class aat_layout_feature_selector_info_tUnownedHandle : aat_layout_feature_selector_info_tHandle
+    public partial class aat_layout_feature_selector_info_tUnownedHandle : aat_layout_feature_selector_info_tHandle
     {
         private static aat_layout_feature_selector_info_tUnownedHandle nullHandle;
         /// <summary>
@@ -199,7 +199,7 @@ namespace HarfBuzz.Internal
     ///   A feature name/selector table entry. 
     /// </para>
     /// </summary>
-    public class aat_layout_feature_selector_info_tOwnedHandle : aat_layout_feature_selector_info_tHandle {
+    public partial class aat_layout_feature_selector_info_tOwnedHandle : aat_layout_feature_selector_info_tHandle {
         internal aat_layout_feature_selector_info_tOwnedHandle() : base(true)
         {
         }
@@ -248,14 +248,14 @@ namespace HarfBuzz.Internal
     /// <summary>
     /// Array handles hold only a start pointer; the element count travels separately.
     /// </summary>
-    public abstract class aat_layout_feature_selector_info_tArrayHandle : SafeHandle {
+    public abstract partial class aat_layout_feature_selector_info_tArrayHandle : SafeHandle {
         public sealed override bool IsInvalid => handle == IntPtr.Zero;
         protected aat_layout_feature_selector_info_tArrayHandle(bool ownsHandle) : base(IntPtr.Zero, ownsHandle)
         {
         }
     }
 
-    public class aat_layout_feature_selector_info_tArrayUnownedHandle : aat_layout_feature_selector_info_tArrayHandle
+    public partial class aat_layout_feature_selector_info_tArrayUnownedHandle : aat_layout_feature_selector_info_tArrayHandle
     {
         private static aat_layout_feature_selector_info_tArrayUnownedHandle nullHandle;
         public static aat_layout_feature_selector_info_tArrayUnownedHandle NullHandle => nullHandle ?? (nullHandle = new aat_layout_feature_selector_info_tArrayUnownedHandle());
@@ -304,7 +304,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public class aat_layout_feature_selector_info_tArrayOwnedHandle : aat_layout_feature_selector_info_tArrayHandle {
+    public partial class aat_layout_feature_selector_info_tArrayOwnedHandle : aat_layout_feature_selector_info_tArrayHandle {
         private aat_layout_feature_selector_info_tArrayOwnedHandle(nint ptr) : base(true)
         {
             SetHandle(ptr);

@@ -10,7 +10,7 @@ namespace HarfBuzz.Internal
     using System;
     using System.Runtime.InteropServices;
     
-    public class blob_t
+    public partial class blob_t
     {
         
         [DllImport("HarfBuzz", EntryPoint = "hb_gobject_blob_get_type")]
@@ -20,7 +20,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public abstract class blob_tHandle : SafeHandle, global::System.IEquatable<blob_tHandle> {
+    public abstract partial class blob_tHandle : SafeHandle, global::System.IEquatable<blob_tHandle> {
         public sealed override bool IsInvalid => handle == IntPtr.Zero;
         protected blob_tHandle(bool ownsHandle) : base(IntPtr.Zero, ownsHandle)
         {
@@ -65,7 +65,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public class blob_tUnownedHandle : blob_tHandle
+    public partial class blob_tUnownedHandle : blob_tHandle
     {
         private static blob_tUnownedHandle nullHandle;
         /// <summary>
@@ -89,7 +89,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public class blob_tOwnedHandle : blob_tHandle {
+    public partial class blob_tOwnedHandle : blob_tHandle {
         internal blob_tOwnedHandle() : base(true)
         {
         }

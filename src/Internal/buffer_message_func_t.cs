@@ -11,7 +11,7 @@ namespace HarfBuzz.Internal
     using System;
     using System.Runtime.InteropServices;
     
-    public class buffer_message_func_tAsyncHandler
+    public partial class buffer_message_func_tAsyncHandler
     {
         HarfBuzz.buffer_message_func_t managedCallback;
         GCHandle gch;
@@ -45,7 +45,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class buffer_message_func_tCallHandler
+    public partial class buffer_message_func_tCallHandler
     {
         HarfBuzz.buffer_message_func_t managedCallback;
         public buffer_message_func_t NativeCallback;
@@ -71,7 +71,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class buffer_message_func_tForeverHandler
+    public partial class buffer_message_func_tForeverHandler
     {
         HarfBuzz.buffer_message_func_t managedCallback;
         GCHandle gch;
@@ -97,7 +97,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class buffer_message_func_tNotifiedHandler
+    public partial class buffer_message_func_tNotifiedHandler
     {
         HarfBuzz.buffer_message_func_t managedCallback;
         GCHandle gch;

@@ -10,7 +10,7 @@ namespace HarfBuzz.Internal
     using System;
     using System.Runtime.InteropServices;
     
-    public class buffer_t
+    public partial class buffer_t
     {
         
         [DllImport("HarfBuzz", EntryPoint = "hb_gobject_buffer_get_type")]
@@ -20,7 +20,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public abstract class buffer_tHandle : SafeHandle, global::System.IEquatable<buffer_tHandle> {
+    public abstract partial class buffer_tHandle : SafeHandle, global::System.IEquatable<buffer_tHandle> {
         public sealed override bool IsInvalid => handle == IntPtr.Zero;
         protected buffer_tHandle(bool ownsHandle) : base(IntPtr.Zero, ownsHandle)
         {
@@ -66,7 +66,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public class buffer_tUnownedHandle : buffer_tHandle
+    public partial class buffer_tUnownedHandle : buffer_tHandle
     {
         private static buffer_tUnownedHandle nullHandle;
         /// <summary>
@@ -91,7 +91,7 @@ namespace HarfBuzz.Internal
         }
     }
 
-    public class buffer_tOwnedHandle : buffer_tHandle {
+    public partial class buffer_tOwnedHandle : buffer_tHandle {
         internal buffer_tOwnedHandle() : base(true)
         {
         }

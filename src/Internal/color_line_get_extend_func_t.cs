@@ -12,7 +12,7 @@ namespace HarfBuzz.Internal
     using System;
     using System.Runtime.InteropServices;
     
-    public class color_line_get_extend_func_tAsyncHandler
+    public partial class color_line_get_extend_func_tAsyncHandler
     {
         HarfBuzz.color_line_get_extend_func_t managedCallback;
         GCHandle gch;
@@ -45,7 +45,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class color_line_get_extend_func_tCallHandler
+    public partial class color_line_get_extend_func_tCallHandler
     {
         HarfBuzz.color_line_get_extend_func_t managedCallback;
         public color_line_get_extend_func_t NativeCallback;
@@ -67,7 +67,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class color_line_get_extend_func_tForeverHandler
+    public partial class color_line_get_extend_func_tForeverHandler
     {
         HarfBuzz.color_line_get_extend_func_t managedCallback;
         GCHandle gch;
@@ -91,7 +91,7 @@ namespace HarfBuzz.Internal
         }
     }
     
-    public class color_line_get_extend_func_tNotifiedHandler
+    public partial class color_line_get_extend_func_tNotifiedHandler
     {
         HarfBuzz.color_line_get_extend_func_t managedCallback;
         GCHandle gch;

@@ -6,7 +6,7 @@ namespace HarfBuzz.Internal
     using System;
     using System.Runtime.InteropServices;
     
-    public class color_line_t
+    public partial class color_line_t
     {
         
         [DllImport("HarfBuzz", EntryPoint = "hb_gobject_color_line_get_type")]
