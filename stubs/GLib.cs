@@ -72,7 +72,7 @@ namespace GLib.Internal
 	/// <summary>
 	/// A borrowed (transfer none), never NULL UTF-8 string: the handle is never freed.
 	/// </summary>
-	public class NonNullableUtf8StringHandle : SafeHandle
+	public sealed class NonNullableUtf8StringHandle : SafeHandle
 	{
 		public NonNullableUtf8StringHandle () : base (IntPtr.Zero, false) { }
 
