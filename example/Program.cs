@@ -3,6 +3,15 @@
 using System.Runtime.InteropServices;
 using HarfBuzz;
 using HarfBuzz.Internal;
+using blob_t = HarfBuzz.blob_t;
+using face_t = HarfBuzz.face_t;
+using font_t = HarfBuzz.font_t;
+using feature_t = HarfBuzz.feature_t;
+using variation_t = HarfBuzz.variation_t;
+using language_t = HarfBuzz.language_t;
+using glyph_extents_t = HarfBuzz.glyph_extents_t;
+using glyph_info_t = HarfBuzz.glyph_info_t;
+using font_funcs_t = HarfBuzz.font_funcs_t;
 
 Module.Initialize();
 
