@@ -49,6 +49,12 @@ static class Native
     [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_h_advance_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_advance_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
     [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_extents_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_extents_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
     [DllImport(Lib)] public static extern void hb_font_set_funcs(font_tHandle font, font_funcs_tHandle klass, IntPtr fontData, IntPtr destroy);
+    [DllImport(Lib)] public static extern IntPtr hb_unicode_funcs_create(IntPtr parent);
+    [DllImport(Lib)] public static extern void hb_unicode_funcs_destroy(IntPtr ufuncs);
+    [DllImport(Lib)] public static extern void hb_unicode_funcs_set_mirroring_func(IntPtr ufuncs, HarfBuzz.Internal.unicode_mirroring_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
+    [DllImport(Lib)] public static extern void hb_unicode_funcs_set_script_func(IntPtr ufuncs, HarfBuzz.Internal.unicode_script_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
+    [DllImport(Lib)] public static extern uint hb_unicode_mirroring(IntPtr ufuncs, uint unicode);
+    [DllImport(Lib)] public static extern script_t hb_unicode_script(IntPtr ufuncs, uint unicode);
 }
 
 public class Fixture
@@ -100,6 +106,7 @@ public class RecordTests
         var variation = new variation_t();
         Native.hb_variation_from_string("wght=700", -1, variation.Handle);
         Assert.Equal(700f, variation.Value);
+        Assert.Equal(new tag_t(0x77676874), (tag_t) variation.Handle.GetTag());
         string[] text = [];
         variation.String(ref text);
         Assert.Equal(new[] { "wght=700" }, text);
@@ -174,5 +181,85 @@ public class FontTests
         var extents = new glyph_extents_t();
         Assert.Equal(1, Native.hb_font_get_glyph_extents(sub.Handle, glyph, extents.Handle));
         Assert.Equal(42, extents.Handle.GetWidth());
+    }
+}
+
+public class UnicodeCallbackTests
+{
+    [Fact]
+    public void AsyncAndCallHandlersAnswerNativeCalls()
+    {
+        var ufuncs = Native.hb_unicode_funcs_create(IntPtr.Zero);
+        var mirroring = new unicode_mirroring_func_tAsyncHandler((u, c) => (uint) c + 1);
+        var script = new unicode_script_func_tCallHandler((u, c) => c == 'a' ? script_t.latin : script_t.arabic);
+        Native.hb_unicode_funcs_set_mirroring_func(ufuncs, mirroring.NativeCallback, IntPtr.Zero, null);
+        Native.hb_unicode_funcs_set_script_func(ufuncs, script.NativeCallback, IntPtr.Zero, null);
+        Assert.Equal(')', (char) Native.hb_unicode_mirroring(ufuncs, '('));
+        Assert.Equal(script_t.latin, Native.hb_unicode_script(ufuncs, 'a'));
+        Assert.Equal(script_t.arabic, Native.hb_unicode_script(ufuncs, 'b'));
+        Native.hb_unicode_funcs_destroy(ufuncs);
+    }
+
+    [Fact]
+    public void NotifiedHandlerIsReleasedWhenNativeCodeDestroysIt()
+    {
+        var ufuncs = Native.hb_unicode_funcs_create(IntPtr.Zero);
+        var handler = SetNotified(ufuncs);
+        Collect();
+        Assert.True(handler.IsAlive);
+        Assert.Equal(script_t.arabic, Native.hb_unicode_script(ufuncs, 'a'));
+        Native.hb_unicode_funcs_destroy(ufuncs);
+        Collect();
+        Assert.False(handler.IsAlive);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WeakReference SetNotified(IntPtr ufuncs)
+    {
+        var handler = new unicode_script_func_tNotifiedHandler((u, c) => script_t.arabic);
+        Native.hb_unicode_funcs_set_script_func(ufuncs, handler.NativeCallback, IntPtr.Zero, handler.DestroyNotify);
+        return new WeakReference(handler);
+    }
+
+    static void Collect()
+    {
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        GC.Collect();
+    }
+}
+
+public class ArrayTests
+{
+    [Fact]
+    public void RecordArraysMarshalToNativeMemoryAndBack()
+    {
+        var parts = new[] { new HarfBuzz.ot_math_glyph_part_t(), new HarfBuzz.ot_math_glyph_part_t() };
+        parts[1].Handle.SetGlyph(5);
+        parts[1].Handle.SetEndConnectorLength(-3);
+        using var partBlock = ot_math_glyph_part_tArrayOwnedHandle.Create(parts);
+        var partsBack = new ot_math_glyph_part_tArrayUnownedHandle(partBlock.DangerousGetHandle(), 2).ToArray(2);
+        Assert.Equal(5u, partsBack[1].Handle.GetGlyph());
+        Assert.Equal(-3, partsBack[1].Handle.GetEndConnectorLength());
+
+        var variants = new[] { new HarfBuzz.ot_math_glyph_variant_t(), new HarfBuzz.ot_math_glyph_variant_t() };
+        variants[1].Handle.SetAdvance(900);
+        using var variantBlock = ot_math_glyph_variant_tArrayOwnedHandle.Create(variants);
+        Assert.Equal(900, new ot_math_glyph_variant_tArrayUnownedHandle(variantBlock.DangerousGetHandle(), 2).ToArray(2)[1].Handle.GetAdvance());
+
+        var layers = new[] { new HarfBuzz.ot_color_layer_t(), new HarfBuzz.ot_color_layer_t { ColorIndex = 4 } };
+        using var layerBlock = ot_color_layer_tArrayOwnedHandle.Create(layers);
+        Assert.Equal(4u, new ot_color_layer_tArrayUnownedHandle(layerBlock.DangerousGetHandle(), 2).ToArray(2)[1].ColorIndex);
+
+        var selectors = new[] { new HarfBuzz.aat_layout_feature_selector_info_t(), new HarfBuzz.aat_layout_feature_selector_info_t() };
+        selectors[1].Handle.SetNameId(258);
+        using var selectorBlock = aat_layout_feature_selector_info_tArrayOwnedHandle.Create(selectors);
+        Assert.Equal(258u, new aat_layout_feature_selector_info_tArrayUnownedHandle(selectorBlock.DangerousGetHandle(), 2).ToArray(2)[1].Handle.GetNameId());
+
+        var kerns = new[] { new HarfBuzz.ot_math_kern_entry_t(), new HarfBuzz.ot_math_kern_entry_t() };
+        kerns[1].Handle.SetKernValue(-70);
+        using var kernBlock = ot_math_kern_entry_tArrayOwnedHandle.Create(kerns);
+        var second = kernBlock.DangerousGetHandle() + Marshal.SizeOf<ot_math_kern_entry_tData>();
+        Assert.Equal(-70, new ot_math_kern_entry_tUnownedHandle(second).GetKernValue());
     }
 }

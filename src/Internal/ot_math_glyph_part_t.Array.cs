@@ -69,7 +69,7 @@ namespace HarfBuzz.Internal
 			var next = ptr;
 			for (int i = 0; i < data.Length; i++)
 			{
-				Marshal.StructureToPtr<HarfBuzz.ot_math_glyph_part_t> (data[i], next, false);
+				Marshal.StructureToPtr (Marshal.PtrToStructure<ot_math_glyph_part_tData> (data[i].Handle.DangerousGetHandle ()), next, false);
 				next += size;
 			}
 			return new ot_math_glyph_part_tArrayOwnedHandle (ptr);
