@@ -10,7 +10,6 @@ using feature_t = HarfBuzz.feature_t;
 using variation_t = HarfBuzz.variation_t;
 using language_t = HarfBuzz.language_t;
 using glyph_extents_t = HarfBuzz.glyph_extents_t;
-using glyph_info_t = HarfBuzz.glyph_info_t;
 using font_funcs_t = HarfBuzz.font_funcs_t;
 
 Module.Initialize();

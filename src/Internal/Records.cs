@@ -417,7 +417,7 @@ namespace HarfBuzz.Internal {
 		{
 			if (IsClosed || IsInvalid)
 				throw new InvalidOperationException ("Handle is closed or invalid");
-			return (HarfBuzz.direction_t) Marshal.PtrToStructure<segment_properties_tData> (handle).Direction;
+			return Marshal.PtrToStructure<segment_properties_tData> (handle).Direction;
 		}
 
 		public void SetDirection (HarfBuzz.direction_t value)
@@ -433,7 +433,7 @@ namespace HarfBuzz.Internal {
 		{
 			if (IsClosed || IsInvalid)
 				throw new InvalidOperationException ("Handle is closed or invalid");
-			return (HarfBuzz.script_t) Marshal.PtrToStructure<segment_properties_tData> (handle).Script;
+			return Marshal.PtrToStructure<segment_properties_tData> (handle).Script;
 		}
 
 		public void SetScript (HarfBuzz.script_t value)
