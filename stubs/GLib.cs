@@ -70,21 +70,19 @@ namespace GLib.Internal
 	public delegate void DestroyNotify (IntPtr data);
 
 	/// <summary>
-	/// A borrowed (transfer none), never NULL UTF-8 string: the handle is never freed.
+	/// A borrowed (transfer none), never NULL UTF-8 string: the pointer is never freed. A plain
+	/// pointer wrapper rather than a SafeHandle, so it also marshals as a parameter that native
+	/// code hands to a managed callback.
 	/// </summary>
-	public sealed class NonNullableUtf8StringHandle : SafeHandle
+	public readonly struct NonNullableUtf8StringHandle
 	{
-		public NonNullableUtf8StringHandle () : base (IntPtr.Zero, false) { }
-
-		public override bool IsInvalid => handle == IntPtr.Zero;
+		readonly IntPtr handle;
 
 		public string ConvertToString ()
 		{
-			if (IsInvalid)
+			if (handle == IntPtr.Zero)
 				throw new NullReferenceException ("Unexpected NULL string");
 			return Marshal.PtrToStringUTF8 (handle)!;
 		}
-
-		protected override bool ReleaseHandle () => true;
 	}
 }

@@ -12,6 +12,7 @@ using glyph_extents_t = HarfBuzz.glyph_extents_t;
 using glyph_info_t = HarfBuzz.glyph_info_t;
 using font_funcs_t = HarfBuzz.font_funcs_t;
 using segment_properties_t = HarfBuzz.segment_properties_t;
+using buffer_t = HarfBuzz.buffer_t;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -49,6 +50,11 @@ static class Native
     [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_h_advance_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_advance_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
     [DllImport(Lib)] public static extern void hb_font_funcs_set_glyph_extents_func(font_funcs_tHandle ffuncs, HarfBuzz.Internal.font_get_glyph_extents_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
     [DllImport(Lib)] public static extern void hb_font_set_funcs(font_tHandle font, font_funcs_tHandle klass, IntPtr fontData, IntPtr destroy);
+    [DllImport(Lib)] public static extern IntPtr hb_buffer_create();
+    [DllImport(Lib)] public static extern void hb_buffer_add_utf8(buffer_tHandle buffer, string text, int length, uint offset, int itemLength);
+    [DllImport(Lib)] public static extern void hb_buffer_guess_segment_properties(buffer_tHandle buffer);
+    [DllImport(Lib)] public static extern void hb_buffer_set_message_func(buffer_tHandle buffer, HarfBuzz.Internal.buffer_message_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
+    [DllImport(Lib)] public static extern void hb_shape(font_tHandle font, buffer_tHandle buffer, IntPtr features, uint count);
     [DllImport(Lib)] public static extern IntPtr hb_unicode_funcs_create(IntPtr parent);
     [DllImport(Lib)] public static extern void hb_unicode_funcs_destroy(IntPtr ufuncs);
     [DllImport(Lib)] public static extern void hb_unicode_funcs_set_mirroring_func(IntPtr ufuncs, HarfBuzz.Internal.unicode_mirroring_func_t func, IntPtr userData, GLib.Internal.DestroyNotify? destroy);
@@ -144,6 +150,22 @@ public class RecordTests
         other.Dispose();
     }
 
+    [Fact]
+    public void RecordsMadeHereAreFreedWithTheAllocatorThatMadeThem()
+    {
+        var state = new HarfBuzz.draw_state_t { CurrentX = 3 };
+        Assert.Equal(3f, state.CurrentX);
+        state.Dispose();
+        new HarfBuzz.ot_var_axis_info_t { AxisIndex = 1 }.Dispose();
+    }
+
+    [Fact]
+    public void ColorLineRecordHasTheNativeLayout()
+    {
+        // data, two callbacks with their user data, then nine reserved pointers
+        Assert.Equal(14 * IntPtr.Size, Marshal.SizeOf<color_line_tData>());
+    }
+
     static object CreateFrom<T>(IntPtr handle, bool owns) where T : GObject.InstanceFactory => T.Create(handle, owns);
 }
 
@@ -181,6 +203,24 @@ public class FontTests
         var extents = new glyph_extents_t();
         Assert.Equal(1, Native.hb_font_get_glyph_extents(sub.Handle, glyph, extents.Handle));
         Assert.Equal(42, extents.Handle.GetWidth());
+    }
+}
+
+public class BufferMessageTests
+{
+    [Fact]
+    public void ShapingSendsItsMessagesToAManagedHandler()
+    {
+        using var font = Fixture.OpenFont(out var face);
+        using var buffer = new buffer_t(new buffer_tOwnedHandle(Native.hb_buffer_create()));
+        Native.hb_buffer_add_utf8(buffer.Handle, "AV", -1, 0, -1);
+        Native.hb_buffer_guess_segment_properties(buffer.Handle);
+        var messages = new List<string>();
+        var handler = new buffer_message_func_tCallHandler((b, f, message) => { messages.Add(message); return 1; });
+        Native.hb_buffer_set_message_func(buffer.Handle, handler.NativeCallback, IntPtr.Zero, null);
+        Native.hb_shape(font.Handle, buffer.Handle, IntPtr.Zero, 0);
+        GC.KeepAlive(handler);
+        Assert.Contains("start table GSUB", messages);
     }
 }
 
@@ -255,6 +295,15 @@ public class ArrayTests
         selectors[1].Handle.SetNameId(258);
         using var selectorBlock = aat_layout_feature_selector_info_tArrayOwnedHandle.Create(selectors);
         Assert.Equal(258u, new aat_layout_feature_selector_info_tArrayUnownedHandle(selectorBlock.DangerousGetHandle(), 2).ToArray(2)[1].Handle.GetNameId());
+
+        var axes = new[] { new HarfBuzz.ot_var_axis_info_t(), new HarfBuzz.ot_var_axis_info_t { MaxValue = 900 } };
+        using var axisBlock = ot_var_axis_info_tArrayOwnedHandle.Create(axes);
+        Assert.Equal(900f, new ot_var_axis_info_tUnownedHandle(axisBlock.DangerousGetHandle() + Marshal.SizeOf<ot_var_axis_info_tData>()).GetMaxValue());
+
+        var keys = new[] { new HarfBuzz.user_data_key_t(), new HarfBuzz.user_data_key_t() };
+        Marshal.WriteByte(keys[1].Handle.DangerousGetHandle(), 6);
+        using var keyBlock = user_data_key_tArrayOwnedHandle.Create(keys);
+        Assert.Equal(6, Marshal.ReadByte(new user_data_key_tArrayUnownedHandle(keyBlock.DangerousGetHandle(), 2).ToArray(2)[1].Handle.DangerousGetHandle()));
 
         var kerns = new[] { new HarfBuzz.ot_math_kern_entry_t(), new HarfBuzz.ot_math_kern_entry_t() };
         kerns[1].Handle.SetKernValue(-70);

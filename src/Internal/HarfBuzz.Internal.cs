@@ -46,6 +46,7 @@ namespace HarfBuzz.Internal {
 		public nint Reserved1;
 		public nint Reserved2;
 		public nint Reserved3;
+		public nint Reserved4;
 		public nint Reserved5;
 		public nint Reserved6;
 		public nint Reserved7;

@@ -4,7 +4,8 @@
  * draw_state_tData out of native memory, read or change one field, and write it back. Owned
  * handles free with BoxedFree and unowned ones refuse to free. The array handles either walk a
  * borrowed contiguous block or build a new GLib-allocated block from existing states. A small
- * extension converts arrays of pointers into arrays of marshalled structs.
+ * extension converts arrays of pointers into arrays of marshalled structs. A state allocated here
+ * with GLib Malloc is freed with GLib Free.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -202,7 +203,7 @@ namespace HarfBuzz.Internal {
 
 		protected override bool ReleaseHandle()
 		{
-			GObject.Internal.Functions.BoxedFree((GObject.Type) draw_state_t.GetGType(), handle);
+			GLib.Functions.Free(handle);
 			return true;
 		}
 	}

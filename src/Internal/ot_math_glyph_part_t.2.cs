@@ -201,7 +201,7 @@ namespace HarfBuzz.Internal
 
 		protected override bool ReleaseHandle ()
 		{
-			GObject.Internal.Functions.BoxedFree ((GObject.Type)ot_math_glyph_part_t.GetGType (), handle);
+			GLib.Functions.Free (handle);
 			return true;
 		}
 	}

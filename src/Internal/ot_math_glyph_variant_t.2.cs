@@ -144,7 +144,7 @@ namespace HarfBuzz.Internal
 
 		protected override bool ReleaseHandle ()
 		{
-			GObject.Internal.Functions.BoxedFree ((GObject.Type)ot_math_glyph_variant_t.GetGType (), handle);
+			GLib.Functions.Free (handle);
 			return true;
 		}
 	}

@@ -4,7 +4,8 @@
  * the whole struct from the handle and writes it back after a change, and throws once the handle
  * is closed or zero. Owned handles free their memory on release; unowned ones only point at memory
  * held elsewhere. Unowned arrays are turned into managed wrappers by boxed-copying every element,
- * and owned arrays are packed into one AllocHGlobal block.
+ * and owned arrays are packed into one AllocHGlobal block. A record allocated here with GLib
+ * Malloc is freed with GLib Free.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -272,7 +273,7 @@ namespace HarfBuzz.Internal {
 		}
 		protected override bool ReleaseHandle ()
 		{
-			GObject.Internal.Functions.BoxedFree (ot_var_axis_info_t.GetGType(), handle);
+			GLib.Functions.Free (handle);
 			return true;
 		}
 	}
@@ -349,7 +350,7 @@ namespace HarfBuzz.Internal {
 			IntPtr currentBlock = block;
 			for (int i = 0; i < data.Length; i++)
 			{
-				Marshal.StructureToPtr(data[i], currentBlock, false);
+				Marshal.StructureToPtr(Marshal.PtrToStructure<ot_var_axis_info_tData>(data[i].Handle.DangerousGetHandle()), currentBlock, false);
 				currentBlock += elementSize;
 			}
 			return new ot_var_axis_info_tArrayOwnedHandle (block);

@@ -109,7 +109,7 @@ namespace HarfBuzz.Internal {
 
 		protected override bool ReleaseHandle ()
 		{
-			GObject.Internal.Functions.BoxedFree ((GObject.Type) user_data_key_t.GetGType (), handle);
+			GLib.Functions.Free (handle);
 			return true;
 		}
 	}
@@ -183,7 +183,7 @@ namespace HarfBuzz.Internal {
 			var data_out = Marshal.AllocHGlobal (data_size * data.Length);
 			var data_ptr = data_out;
 			for (int i = 0; i < data.Length; i++) {
-				Marshal.StructureToPtr (data[i], data_ptr, false);
+				Marshal.StructureToPtr (Marshal.PtrToStructure<user_data_key_tData> (data[i].Handle.DangerousGetHandle ()), data_ptr, false);
 				data_ptr += data_size;
 			}
 			return new user_data_key_tArrayOwnedHandle (data_out);
