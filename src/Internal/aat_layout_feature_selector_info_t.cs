@@ -65,11 +65,11 @@ namespace HarfBuzz.Internal
                 throw new System.InvalidOperationException("Handle is closed or invalid");
             // Read-modify-write: the whole struct is copied out, one field is changed, and the
             // whole copy is written back.
-            var tmp = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
-            tmp.NameId = @value;
+            var data = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
+            data.NameId = @value;
             // fDeleteOld is false, so nothing inside the old native struct is released before it
             // is overwritten.
-            Marshal.StructureToPtr(tmp, handle, false);
+            Marshal.StructureToPtr(data, handle, false);
         }
         /// <summary>
         /// <para>
@@ -93,9 +93,9 @@ namespace HarfBuzz.Internal
                 throw new System.InvalidOperationException("Handle is closed or invalid");
             // Same read-modify-write as SetNameId; the name ID and disable fields are written back
             // with the values just read.
-            var tmp = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
-            tmp.Enable = @value;
-            Marshal.StructureToPtr(tmp, handle, false);
+            var data = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
+            data.Enable = @value;
+            Marshal.StructureToPtr(data, handle, false);
         }
         /// <summary>
         /// <para>
@@ -118,9 +118,9 @@ namespace HarfBuzz.Internal
             if (IsClosed || IsInvalid)
                 throw new System.InvalidOperationException("Handle is closed or invalid");
             // Same pattern again; only the disable selector changes.
-            var tmp = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
-            tmp.Disable = @value;
-            Marshal.StructureToPtr(tmp, handle, false);
+            var data = Marshal.PtrToStructure<aat_layout_feature_selector_info_tData>(handle);
+            data.Disable = @value;
+            Marshal.StructureToPtr(data, handle, false);
         }
 
         /// <summary>
@@ -285,16 +285,16 @@ namespace HarfBuzz.Internal
             if (IsInvalid)
                 return null;
             var result = new HarfBuzz.aat_layout_feature_selector_info_t[length];
-            var tmp = handle;
+            var next = handle;
             for (int i = 0; i < length; i++)
             {
                 // Each element is copied into its own owned block before wrapping, so the results
                 // do not depend on the source block staying alive.
-                var leak = new aat_layout_feature_selector_info_tUnownedHandle(tmp).Copy();
-                result[i] = new HarfBuzz.aat_layout_feature_selector_info_t(leak);
+                var ownedCopy = new aat_layout_feature_selector_info_tUnownedHandle(next).Copy();
+                result[i] = new HarfBuzz.aat_layout_feature_selector_info_t(ownedCopy);
                 // Steps by the marshalled struct size, which must match the native element stride
                 // for the walk to land on each element.
-                tmp = tmp + Marshal.SizeOf<aat_layout_feature_selector_info_tData>();
+                next = next + Marshal.SizeOf<aat_layout_feature_selector_info_tData>();
             }
             return result;
         }
@@ -333,7 +333,7 @@ namespace HarfBuzz.Internal
                     memPtr++;
                 }
             }
-            return new aat_layout_feature_selector_info_tArrayOwnedHandle((nint)mem);
+            return new aat_layout_feature_selector_info_tArrayOwnedHandle(mem);
         }
         protected override bool ReleaseHandle()
         {

@@ -250,17 +250,17 @@ namespace HarfBuzz.Internal {
 
 			// With a length of 0, this returns an empty array without reading native memory.
 			var values = new HarfBuzz.draw_state_t[length];
-			var i = handle;
+			var next = handle;
 			var j = 0;
 			while (j < length)
 			{
 				// Each element is boxed-copied, so the returned wrappers own their data and
 				// outlive the borrowed block.
-				var item = new draw_state_tUnownedHandle(i).OwnedCopy();
+				var item = new draw_state_tUnownedHandle(next).OwnedCopy();
 				values[j] = new HarfBuzz.draw_state_t(item);
 				// Elements are contiguous. For a struct size s and a length of 3, the reads start
 				// at handle, handle + s and handle + 2s.
-				i += Marshal.SizeOf<draw_state_tData>();
+				next += Marshal.SizeOf<draw_state_tData>();
 				j++;
 			}
 
@@ -285,15 +285,15 @@ namespace HarfBuzz.Internal {
 			// A single block holds every element, with the count and the element size passed
 			// separately.
 			draw_state_tData* native = (draw_state_tData*)GLib.Functions.MallocN((UIntPtr)data.Length, (UIntPtr)size);
-			var i = native;
+			var next = native;
 
 			for (var j = 0; j < data.Length; j++)
 			{
-				// Copies the raw bytes of each source state into its slot. i++ advances by one
+				// Copies the raw bytes of each source state into its slot. next++ advances by one
 				// draw_state_tData, and the source wrappers keep their own memory.
 				var unmanaged = (draw_state_tData*)data[j].Handle.DangerousGetHandle();
-				Buffer.MemoryCopy(unmanaged, i, size, size);
-				i++;
+				Buffer.MemoryCopy(unmanaged, next, size, size);
+				next++;
 			}
 
 			return new draw_state_tArrayOwnedHandle((IntPtr)native);
